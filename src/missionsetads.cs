@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// Has no behaviour; attaching it to a GameObject changes nothing.
+/// </summary>
+public class missionsetads : MonoBehaviour {
+    public missionsetads()
+    {
+    }
+    
+    private void Start()
+    {
+    }
+    
+    private void Update()
+    {
+    }
+}
