@@ -11,6 +11,14 @@ public class LevelSelectionManager : MonoBehaviour {
 	public Button[] levelButtons;
 	public Button[] lckedButtons;
 
+	// Called by a level button: the level scene reads the level from mainmenumanager.levelnum.
+	public void SelectLevel(int level)
+	{
+		mainmenumanager.levelnum = level;
+		loadingImage.SetActive (true);
+		StartCoroutine (LoadScene ());
+	}
+
 	IEnumerator LoadScene()
 	{
 		// WaitForSeconds counts scaled time, so this wait does not advance while timeScale is 0.

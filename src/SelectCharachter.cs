@@ -25,7 +25,7 @@ public class selectcharachter : MonoBehaviour
 
     /// <summary>
     /// Toggles between the two characters. Switching to girl always enables select. Jasper is
-    /// selectable only with at least 1000 "coin", which is checked but not spent.
+    /// selectable only with at least 1000 "coins", which is checked but not spent.
     /// </summary>
     public void next()
     {
@@ -38,7 +38,7 @@ public class selectcharachter : MonoBehaviour
         }
         else if (girl.activeSelf)
         {
-            if (PlayerPrefs.GetInt("coin") >= 1000)
+            if (PlayerPrefs.GetInt("coins") >= 1000)
             {
                 unlocktext.SetActive(false);
                 select.SetActive(true);
@@ -71,7 +71,7 @@ public class selectcharachter : MonoBehaviour
         }
         else if (girl.activeSelf)
         {
-            if (PlayerPrefs.GetInt("coin") >= 1000)
+            if (PlayerPrefs.GetInt("coins") >= 1000)
             {
                 unlocktext.SetActive(false);
                 select.SetActive(true);
