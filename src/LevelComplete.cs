@@ -47,8 +47,8 @@ public class LevelComplete : MonoBehaviour {
 
 
 
-			// Stores the current level number as the unlock progress.
-			PlayerPrefs.SetInt ("unlockstatus", mainmenumanager.levelnum);
+			// Stores the highest level number completed as the unlock progress.
+			PlayerPrefs.SetInt ("unlockstatus", System.Math.Max (PlayerPrefs.GetInt ("unlockstatus"), mainmenumanager.levelnum));
 
 			anim = player.GetComponent<Animator> ();
 			anim.SetBool ("fall", true);

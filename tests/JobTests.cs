@@ -188,6 +188,9 @@ public class JobTests
         Assert.True(Shown("LevelCompletePanel") && Said("ad: level complete or pause ad shown"));
         Run("wait 1");
         Assert.Equal(7.5f, Position("CabPlayer").z, 3);
+        StartLevel(2, "unlockstatus=9");
+        Run("hit End");
+        Assert.Equal(9, Pref("unlockstatus"));
     }
 
     [Fact]
