@@ -41,7 +41,7 @@ public class LevelComplete : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.tag == "End" && other.tag == "End") {
+		if (other.tag == "End") {
 			choosecontrol.touch = false;
 			choosecontrol.tilt = false;
 
