@@ -5,10 +5,6 @@ using UnityEngine.SceneManagement;
 /// Has no behaviour; attaching it to a GameObject changes nothing.
 /// </summary>
 public class pauseads : MonoBehaviour {
-    public pauseads()
-    {
-    }
-    
     private void Start()
     {
     }

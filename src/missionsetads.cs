@@ -6,10 +6,6 @@ using UnityEngine.UI;
 /// Has no behaviour; attaching it to a GameObject changes nothing.
 /// </summary>
 public class missionsetads : MonoBehaviour {
-    public missionsetads()
-    {
-    }
-    
     private void Start()
     {
     }

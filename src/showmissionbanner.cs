@@ -5,10 +5,6 @@ public class showmissionbanner : MonoBehaviour {
     public GameObject DailyBanner;
     public GameObject Mission;
     public GameObject rewardbanner;
-    public showmissionbanner()
-    {
-    }
-    
     private void Start()
     {
     }
