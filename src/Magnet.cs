@@ -58,14 +58,14 @@ public class Magnet : MonoBehaviour {
 				time = 0f;
 				magneteffect.SetActive (false);
 			}
-			foreach(GameObject Coins in COINS)
+			foreach(GameObject coin in COINS)
 			{   
 				handmagnet = GameObject.FindGameObjectWithTag ("hand");
 				if (handmagnet != null) {
-					var Distance = Vector3.Distance (handmagnet.transform.position, Coins.transform.position);
+					var Distance = Vector3.Distance (handmagnet.transform.position, coin.transform.position);
 					// Only coins within 1 unit of the hand are pulled, at 4 units per second.
 					if (Distance < 1f) {
-						Coins.gameObject.transform.Translate ((handmagnet.transform.position - Coins.transform.position).normalized *4f* Time.deltaTime, Space.World);
+						coin.transform.Translate ((handmagnet.transform.position - coin.transform.position).normalized *4f* Time.deltaTime, Space.World);
 					}
 				}
 			} 
