@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>One test a job of shared/JOBS.md, run through the program's own scenes and commands.</summary>
+/// <summary>One test for each thing the game offers a player, run through the program's own scenes and commands.</summary>
 public class JobTests
 {
     [Fact]
